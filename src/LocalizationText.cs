@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class LocalizationText : MonoBehaviour
+{
+	public enStringEnum stringEnum;
+
+	private void Start()
+	{
+		base.gameObject.GetComponent<Text>().text = LocalizationManager.GetGameString(stringEnum);
+	}
+}

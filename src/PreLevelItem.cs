@@ -1,0 +1,53 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PreLevelItem : MonoBehaviour
+{
+	public Image levelBkImage;
+
+	public Text levelText;
+
+	private int currentLevel;
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+
+	public void SetLevelData(int level)
+	{
+		currentLevel = level;
+		levelText.text = level.ToString();
+		if (CommonDefine.passLevelList.Contains(level))
+		{
+			levelBkImage.color = new Color(74f / 255f, 140f / 255f, 74f / 255f);
+		}
+		else
+		{
+			levelBkImage.color = new Color(120f / 255f, 120f / 255f, 120f / 255f);
+		}
+	}
+
+	public void OnLevelClick()
+	{
+		GameManager.gameManagerInsta.soundManager.PlayButtonAudio();
+		int num = 0;
+		foreach (int passLevel in CommonDefine.passLevelList)
+		{
+			if (passLevel > num)
+			{
+				num = passLevel;
+			}
+		}
+		if (!GameManager.gameManagerInsta.isEditMode && currentLevel - num >= 3)
+		{
+			GameManager.gameManagerInsta.ShowPromptText(LocalizationManager.GetGameString(enStringEnum.LevelPrompt).Replace("&", (num + 2).ToString()), true);
+			return;
+		}
+		GameManager.gameManagerInsta.startPanel.gameObject.SetActive(value: false);
+		GameManager.gameManagerInsta.gamePanel.ShowPanel(currentLevel);
+	}
+}
