@@ -1,0 +1,7 @@
+public enum enAdType
+{
+	Banner,
+	Interstitial,
+	Rewarded,
+	FullScreenAd
+}
