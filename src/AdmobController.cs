@@ -130,6 +130,7 @@ public class AdmobController
 	public void HandlerOnInterstitialAdClosed(object sender, EventArgs args)
 	{
 		Debug.Log("-----------------HandlerOnInterstitialAdClosed");
+		interstitialAd.Destroy();
 		LoadinterstitialAd();
 	}
 

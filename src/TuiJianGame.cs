@@ -67,6 +67,7 @@ public class TuiJianGame : MonoBehaviour
 				string url = array2[1];
 				tuiJianData.appstoreUrl = array2[2];
 				tuiJianData.androidUrl = array2[3];
+				www.Dispose();
 				www = new WWW("http://loadtuijian.obmevia.example:8080/TuiJian/" + url);
 				yield return www;
 				if (www.error == null)
@@ -78,6 +79,7 @@ public class TuiJianGame : MonoBehaviour
 			}
 			ShowTuiJianGame();
 		}
+		www.Dispose();
 	}
 
 	public void OnTuiJianClick()

@@ -108,6 +108,10 @@ namespace GoogleMobileAds.Api
 		{
 			Load(adUnitId);
 		}
+
+		public void Destroy()
+		{
+		}
 	}
 
 	public class RewardBasedVideoAd : Ad

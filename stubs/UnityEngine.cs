@@ -377,6 +377,10 @@ namespace UnityEngine
 
 		// a PNG's width and height stand in its header
 		public Texture2D texture => new Texture2D { width = BinaryPrimitives.ReadInt32BigEndian(bytes.AsSpan(16)), height = BinaryPrimitives.ReadInt32BigEndian(bytes.AsSpan(20)) };
+
+		public void Dispose()
+		{
+		}
 	}
 
 	// the Android activity's side of the bridge
