@@ -41,31 +41,31 @@ public class PreKuaiItem : MonoBehaviour
 		{
 			if (GameManager.gameManagerInsta.gamePanel.caoZuoList.Count != 0 && !GameManager.gameManagerInsta.gamePanel.caoZuoList.Contains(kuaiIndex))
 			{
-				int num = GameManager.gameManagerInsta.gamePanel.caoZuoList[GameManager.gameManagerInsta.gamePanel.caoZuoList.Count - 1];
-				int num2 = kuaiIndex / 7;
-				int num3 = kuaiIndex % 7;
-				bool flag = false;
-				if (num == kuaiIndex)
+				int lastKuai = GameManager.gameManagerInsta.gamePanel.caoZuoList[GameManager.gameManagerInsta.gamePanel.caoZuoList.Count - 1];
+				int row = kuaiIndex / 7;
+				int col = kuaiIndex % 7;
+				bool isNear = false;
+				if (lastKuai == kuaiIndex)
 				{
-					flag = true;
+					isNear = true;
 				}
-				if (num2 != 0 && num == kuaiIndex - 7)
+				if (row != 0 && lastKuai == kuaiIndex - 7)
 				{
-					flag = true;
+					isNear = true;
 				}
-				if (num2 != 6 && num == kuaiIndex + 7)
+				if (row != 6 && lastKuai == kuaiIndex + 7)
 				{
-					flag = true;
+					isNear = true;
 				}
-				if (num3 != 0 && num == kuaiIndex - 1)
+				if (col != 0 && lastKuai == kuaiIndex - 1)
 				{
-					flag = true;
+					isNear = true;
 				}
-				if (num3 != 6 && num == kuaiIndex + 1)
+				if (col != 6 && lastKuai == kuaiIndex + 1)
 				{
-					flag = true;
+					isNear = true;
 				}
-				if (!flag)
+				if (!isNear)
 				{
 					return;
 				}
