@@ -34,17 +34,17 @@ public class PreLevelItem : MonoBehaviour
 	public void OnLevelClick()
 	{
 		GameManager.gameManagerInsta.soundManager.PlayButtonAudio();
-		int num = 0;
+		int maxPassLevel = 0;
 		foreach (int passLevel in CommonDefine.passLevelList)
 		{
-			if (passLevel > num)
+			if (passLevel > maxPassLevel)
 			{
-				num = passLevel;
+				maxPassLevel = passLevel;
 			}
 		}
-		if (!GameManager.gameManagerInsta.isEditMode && currentLevel - num >= 3)
+		if (!GameManager.gameManagerInsta.isEditMode && currentLevel - maxPassLevel >= 3)
 		{
-			GameManager.gameManagerInsta.ShowPromptText(LocalizationManager.GetGameString(enStringEnum.LevelPrompt).Replace("&", (num + 2).ToString()), true);
+			GameManager.gameManagerInsta.ShowPromptText(LocalizationManager.GetGameString(enStringEnum.LevelPrompt).Replace("&", (maxPassLevel + 2).ToString()), true);
 			return;
 		}
 		GameManager.gameManagerInsta.startPanel.gameObject.SetActive(value: false);
