@@ -54,21 +54,20 @@ public class TuiJianGame : MonoBehaviour
 		tuiJianList = new List<TuiJianData>();
 		if (www.error == null)
 		{
-			string[] array = new List<string>(www.text.Split(new string[1] { "\r\n" }, StringSplitOptions.None)).ToArray();
-			foreach (string obj in array)
+			string[] lines = www.text.Split(new string[1] { "\r\n" }, StringSplitOptions.None);
+			foreach (string line in lines)
 			{
 				TuiJianData tuiJianData = new TuiJianData();
-				string[] array2 = obj.Split(',');
-				if (array2.Length < 4)
+				string[] fields = line.Split(',');
+				if (fields.Length < 4)
 				{
 					continue;
 				}
-				tuiJianData.gameName = array2[0];
-				string url = array2[1];
-				tuiJianData.appstoreUrl = array2[2];
-				tuiJianData.androidUrl = array2[3];
+				tuiJianData.gameName = fields[0];
+				tuiJianData.appstoreUrl = fields[2];
+				tuiJianData.androidUrl = fields[3];
 				www.Dispose();
-				www = new WWW("http://loadtuijian.obmevia.example:8080/TuiJian/" + url);
+				www = new WWW("http://loadtuijian.obmevia.example:8080/TuiJian/" + fields[1]);
 				yield return www;
 				if (www.error == null)
 				{
