@@ -9,21 +9,21 @@ public class LocalizationManager
 
 	private LocalizationManager()
 	{
-		Dictionary<enStringEnum, string> dictionary = new Dictionary<enStringEnum, string>();
-		dictionary.Add(enStringEnum.GameName, "三 人 游");
-		dictionary.Add(enStringEnum.LevelPrompt, "当前可选择第&关及以前的关卡");
-		dictionary.Add(enStringEnum.LevelString, "第&关");
-		dictionary.Add(enStringEnum.MuBiao, "目标图形");
-		dictionary.Add(enStringEnum.Success, "恭喜过关");
-		dictionary.Add(enStringEnum.YongShi, "用时:");
-		dictionary.Add(enStringEnum.NextLevel, "下一关");
-		dictionary.Add(enStringEnum.Back, "返回");
-		dictionary.Add(enStringEnum.Restart, "重新挑战");
-		dictionary.Add(enStringEnum.ClearData, "重置进度");
-		dictionary.Add(enStringEnum.DianJiCai, "点击这里");
-		gameStrings.Add(SystemLanguage.Chinese, dictionary);
-		gameStrings.Add(SystemLanguage.ChineseSimplified, dictionary);
-		gameStrings.Add(SystemLanguage.ChineseTraditional, dictionary);
+		Dictionary<enStringEnum, string> chineseStrings = new Dictionary<enStringEnum, string>();
+		chineseStrings.Add(enStringEnum.GameName, "三 人 游");
+		chineseStrings.Add(enStringEnum.LevelPrompt, "当前可选择第&关及以前的关卡");
+		chineseStrings.Add(enStringEnum.LevelString, "第&关");
+		chineseStrings.Add(enStringEnum.MuBiao, "目标图形");
+		chineseStrings.Add(enStringEnum.Success, "恭喜过关");
+		chineseStrings.Add(enStringEnum.YongShi, "用时:");
+		chineseStrings.Add(enStringEnum.NextLevel, "下一关");
+		chineseStrings.Add(enStringEnum.Back, "返回");
+		chineseStrings.Add(enStringEnum.Restart, "重新挑战");
+		chineseStrings.Add(enStringEnum.ClearData, "重置进度");
+		chineseStrings.Add(enStringEnum.DianJiCai, "点击这里");
+		gameStrings.Add(SystemLanguage.Chinese, chineseStrings);
+		gameStrings.Add(SystemLanguage.ChineseSimplified, chineseStrings);
+		gameStrings.Add(SystemLanguage.ChineseTraditional, chineseStrings);
 	}
 
 	public static string GetGameString(enStringEnum stringEnum)
